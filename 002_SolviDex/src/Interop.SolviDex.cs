@@ -50,5 +50,15 @@ namespace SolviDex
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
         string SyncTranslateForWord([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrSrc);
     }
+
+    /// <summary>
+    /// The dictionary browser's lookup modes: symbols, terms or words.
+    /// </summary>
+    public enum LOOKUPMODETYPE
+    {
+        LOOKUPMODETYPE_ESYMBOL = 0,
+        LOOKUPMODETYPE_KTERM = 1,
+        LOOKUPMODETYPE_EWORD = 2,
+    }
 }
 #pragma warning restore CS1591
