@@ -56,6 +56,8 @@ namespace valbeVex {
             }
         }
 
+        private static ThisRibbonCollection _ThisRibbonCollection;
+        
 		internal static ThisRibbonCollection Ribbons
         {
             get
@@ -66,6 +68,17 @@ namespace valbeVex {
                 }
                 return _ThisRibbonCollection;
             }
+        }
+    }
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "10.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        
+        internal ThisRibbonCollection(global::Microsoft.Office.Tools.Ribbon.RibbonFactory factory) : 
+                base(factory)
+        {
         }
     }
 }

@@ -31,8 +31,8 @@ namespace valbeVex
 		private const string fWordXMLLSFile = "valbeVex.Resources.WordLVSpeech.xml";
 
 		// レジストリとインスタンス作成用ＩＤ
-		private const string kProgID_SearchTranslator = "K18SearchTranslator.Application";
-		private const string kProgID_LVSpeech = "K18Agent.LVSpeech";
+		private const string kProgID_SearchTranslator = "K17SearchTranslator.Application";
+		private const string kProgID_LVSpeech = "K17Agent.LVSpeech";
 
 		// リボンの ID
 		private const string fEngiePairItemID = "K18_Engie";

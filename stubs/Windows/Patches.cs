@@ -2,6 +2,7 @@
 // before any code that reaches those calls first runs (Mono may inline a call compiled earlier).
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using HarmonyLib;
 
 namespace Windows
@@ -18,6 +19,7 @@ namespace Windows
 			}
 			fHarmony = new Harmony( "stubs.windows" );
 			Prefix( typeof( Type ).GetMethod( "GetTypeFromProgID", new[] { typeof( string ) } ), typeof( ProgIdRegistry ), "GetTypeFromProgID" );
+			Prefix( typeof( AxHost ).GetMethod( "GetIPictureDispFromPicture", BindingFlags.Static | BindingFlags.NonPublic ), typeof( OlePicture ), "GetIPictureDispFromPicture" );
 		}
 
 		private static void Prefix( MethodBase original, Type type, string name )

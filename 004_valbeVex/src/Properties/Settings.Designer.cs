@@ -13,5 +13,38 @@ namespace valbeVex.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("en-ja,ja-en,zh-ja,ja-zh,ko-ja,ja-ko")]
+        public string EnginePairs {
+            get {
+                return ((string)(this["EnginePairs"]));
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string EnginePair {
+            get {
+                return ((string)(this["EnginePair"]));
+            }
+            set {
+                this["EnginePair"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string EngineStyle {
+            get {
+                return ((string)(this["EngineStyle"]));
+            }
+            set {
+                this["EngineStyle"] = value;
+            }
+        }
     }
 }
