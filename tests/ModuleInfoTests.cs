@@ -118,6 +118,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ShowDeskBarShowsTheBarThenHidesIt()
+		{
+			ProgIdRegistry.Register( "K17DesktopBand.BandObjectLoader", typeof( BandObjectLoader ) );
+			ProgIdRegistry.Register( "K17DesktopBand.BandObjectUnloader", typeof( BandObjectUnloader ) );
+			try
+			{
+				Assert.True( fModuleInfo.ShowDeskBar() );
+				Assert.False( fModuleInfo.ShowDeskBar() );
+			}
+			finally
+			{
+				ProgIdRegistry.Unregister( "K17DesktopBand.BandObjectLoader" );
+				ProgIdRegistry.Unregister( "K17DesktopBand.BandObjectUnloader" );
+			}
+			Assert.Equal( new[] { "DeskBar shown", "DeskBar hidden" }, XlateHelperClass.Calls );
+		}
+
+		[Fact]
 		public void LookupTypeIsReadBackAndDefaultsToEWord()
 		{
 			foreach ( LOOKUPMODETYPE type in new[] { LOOKUPMODETYPE.LOOKUPMODETYPE_ESYMBOL, LOOKUPMODETYPE.LOOKUPMODETYPE_KTERM, LOOKUPMODETYPE.LOOKUPMODETYPE_EWORD } )

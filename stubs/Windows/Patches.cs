@@ -3,6 +3,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using DalleTia.Interfaces;
 using HarmonyLib;
 
 namespace Windows
@@ -20,6 +21,7 @@ namespace Windows
 			fHarmony = new Harmony( "stubs.windows" );
 			Prefix( typeof( Type ).GetMethod( "GetTypeFromProgID", new[] { typeof( string ) } ), typeof( ProgIdRegistry ), "GetTypeFromProgID" );
 			Prefix( typeof( AxHost ).GetMethod( "GetIPictureDispFromPicture", BindingFlags.Static | BindingFlags.NonPublic ), typeof( OlePicture ), "GetIPictureDispFromPicture" );
+			Prefix( typeof( ModuleInfo ).GetMethod( "SHLoadInProc", BindingFlags.Static | BindingFlags.NonPublic ), typeof( Shell ), "SHLoadInProc" );
 		}
 
 		private static void Prefix( MethodBase original, Type type, string name )

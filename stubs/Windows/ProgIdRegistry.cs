@@ -2,6 +2,7 @@
 // answers from this table once Patches.Install has run.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Windows
 {
@@ -30,6 +31,14 @@ namespace Windows
 		{
 			fTypes.TryGetValue( __0, out __result );
 			return false;
+		}
+
+		/// <summary>
+		/// The registered program whose class has that CLSID, or null.
+		/// </summary>
+		internal static Type GetTypeFromCLSID( Guid clsid )
+		{
+			return fTypes.Values.FirstOrDefault( type => type.GUID == clsid );
 		}
 	}
 }
