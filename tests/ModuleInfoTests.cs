@@ -126,13 +126,15 @@ namespace Tests
 			{
 				Assert.True( fModuleInfo.ShowDeskBar() );
 				Assert.False( fModuleInfo.ShowDeskBar() );
+				Assert.True( fModuleInfo.ShowDeskBar() );
+				Assert.False( fModuleInfo.ShowDeskBar() );
 			}
 			finally
 			{
 				ProgIdRegistry.Unregister( "K17DesktopBand.BandObjectLoader" );
 				ProgIdRegistry.Unregister( "K17DesktopBand.BandObjectUnloader" );
 			}
-			Assert.Equal( new[] { "DeskBar shown", "DeskBar hidden" }, XlateHelperClass.Calls );
+			Assert.Equal( new[] { "DeskBar shown", "DeskBar hidden", "DeskBar shown", "DeskBar hidden" }, XlateHelperClass.Calls );
 		}
 
 		[Fact]

@@ -460,7 +460,7 @@ namespace DalleTia.Interfaces
 			{
 				// OpenExisting throws when no mutex has that name, and the catch turns this into
 				// opened = false.
-				Mutex.OpenExisting(MUTEX_DESKBAR);
+				Mutex.OpenExisting(MUTEX_DESKBAR).Close();
 				opened = true;
 			}
 			catch
