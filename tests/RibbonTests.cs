@@ -108,6 +108,21 @@ namespace Tests
 				ProgIdRegistry.Unregister( "K17SearchTranslator.Application" );
 				ProgIdRegistry.Unregister( "K17Agent.LVSpeech" );
 			}
+
+			// A failed initialization is not dropped: no ribbon is made half-loaded
+			Dictionary<string, string> engines = new Dictionary<string, string>( XlateHelperClass.Engines );
+			XlateHelperClass.Engines.Clear();
+			try
+			{
+				Assert.Throws<ArgumentOutOfRangeException>( () => new WordRibbon( fSuite.AddIn ) );
+			}
+			finally
+			{
+				foreach ( KeyValuePair<string, string> engine in engines )
+				{
+					XlateHelperClass.Engines[ engine.Key ] = engine.Value;
+				}
+			}
 		}
 
 		[Fact]

@@ -97,8 +97,6 @@ namespace valbeVex
 		{
 			try
 			{
-				// The add-in is stored before the calls below, so the callbacks still have it if
-				// one of the initializers throws.
 				fThisAddin = addin;
 
 				fThisAddin.LoadSettings();
@@ -106,11 +104,13 @@ namespace valbeVex
 				fThisAddin.InitializeStyles();
 
 				// This is read after engines are initialized, so it reflects the engines just
-				// loaded. If anything above throws, it stays false.
+				// loaded.
 				IsEngineEnable = fThisAddin.IsEngineAvailable();
 			}
 			catch ( Exception )
 			{
+				// The runtime reports the error and does not load a half-initialized ribbon.
+				throw;
 			}
 		}
 
@@ -126,8 +126,8 @@ namespace valbeVex
 		/// <returns>リボン UI のマークアップ文字列</returns>
 		public string GetCustomUI( string ribbonID )
 		{
-			// If any step throws, this empty string is returned and none of this add-in's markup
-			// is loaded.
+			// If any step throws, the exception goes to Office, which reports it and loads none of
+			// this add-in's markup.
 			string fStrXML = "";
 
 			try
@@ -135,8 +135,7 @@ namespace valbeVex
 				// リボン用リソースファイル読み込み
 				string fBaseXML = GetResourceText( fWordXMLBaseFile );
 				// String.Replace with a null new value removes the placeholder. A missing fragment
-				// therefore drops that button, but a missing base file throws on Replace and ends
-				// in the catch.
+				// therefore drops that button, but a missing base file throws on Replace.
 				string fBIXML = GetResourceText( fWordXMLBIFile );
 				string fMLXML = GetResourceText( fWordXMLMLFile );
 				string fSTXML = GetResourceText( fWordXMLSTFile );
@@ -181,6 +180,7 @@ namespace valbeVex
 			}
 			catch ( Exception )
 			{
+				throw;
 			}
 
 			return fStrXML;
