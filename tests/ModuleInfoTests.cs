@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using DalleTia.Interfaces;
 using Microsoft.Win32;
 using SolviDex;
@@ -12,11 +14,21 @@ namespace Tests
 	{
 		private const string kReadiris = @"SOFTWARE\I.R.I.S.\Readiris\";
 		private const string kProductInfo = @"SOFTWARE\DalleTia_Corp\KoryaV17\ProductInfo";
+		private const string kLocalMachine = @"HKEY_LOCAL_MACHINE\";
 		private readonly ModuleInfo fModuleInfo = new ModuleInfo( new XlateHelperClass() );
 
 		public ModuleInfoTests()
 		{
 			XlateHelperClass.Calls.Clear();
+		}
+
+		/// <summary>
+		/// Mono keeps each open registry key in a table, one entry a key name, until it is closed.
+		/// </summary>
+		private static int OpenRegistryKeys()
+		{
+			FieldInfo table = Type.GetType( "Microsoft.Win32.KeyHandler, mscorlib" ).GetField( "key_to_handler", BindingFlags.Static | BindingFlags.NonPublic );
+			return ( ( IDictionary )table.GetValue( null ) ).Count;
 		}
 
 		public void Dispose()
@@ -78,8 +90,10 @@ namespace Tests
 		{
 			Assert.False( fModuleInfo.IsInstalledReadiris() );
 
-			Registry.LocalMachine.CreateSubKey( kReadiris + "14.0" ).SetValue( "path", @"C:\R" );
+			Registry.SetValue( kLocalMachine + kReadiris + "14.0", "path", @"C:\R" );
+			int keys = OpenRegistryKeys();
 			Assert.Equal( @"C:\R\readiris.exe", fModuleInfo.GetReadirisPaht() );
+			Assert.Equal( keys, OpenRegistryKeys() );
 
 			Registry.LocalMachine.CreateSubKey( kReadiris + "15.0" ).SetValue( "path", @"C:\R15\" );
 			Assert.Equal( @"C:\R15\readiris.exe", fModuleInfo.GetReadirisPaht() );
@@ -95,8 +109,10 @@ namespace Tests
 		{
 			Assert.Equal( "", fModuleInfo.IsInstalledQuickDic() );
 
-			Registry.LocalMachine.CreateSubKey( kProductInfo ).SetValue( "InstallFolder", @"C:\K" );
+			Registry.SetValue( kLocalMachine + kProductInfo, "InstallFolder", @"C:\K" );
+			int keys = OpenRegistryKeys();
 			Assert.Equal( @"C:\K\BinaryModules\EJSRCH32.DLL", fModuleInfo.IsInstalledQuickDic() );
+			Assert.Equal( keys, OpenRegistryKeys() );
 		}
 
 		[Fact]
@@ -120,6 +136,9 @@ namespace Tests
 		[Fact]
 		public void ShowDeskBarShowsTheBarThenHidesIt()
 		{
+			// Without its loader the bar is not shown
+			Assert.False( fModuleInfo.ShowDeskBar() );
+
 			ProgIdRegistry.Register( "K17DesktopBand.BandObjectLoader", typeof( BandObjectLoader ) );
 			ProgIdRegistry.Register( "K17DesktopBand.BandObjectUnloader", typeof( BandObjectUnloader ) );
 			try

@@ -328,6 +328,7 @@ namespace DalleTia.Interfaces
 
 			// レジストリキーが存在する場合
 			path = (string)rkReadirisInfo.GetValue(c_strEntPath, string.Empty);
+			rkReadirisInfo.Close();
 			// An empty or missing path value is returned as String.Empty, which callers treat as
 			// not installed.
 			if (!string.IsNullOrEmpty(path))
@@ -363,6 +364,7 @@ namespace DalleTia.Interfaces
 			{
 				// InstallFolder (Koryaインストールフォルダ取得)
 				path = (string)rkDicInfo.GetValue(installFolderPath, string.Empty);
+				rkDicInfo.Close();
 				if (!string.IsNullOrEmpty(path))
 				{
 					// 実行パス
@@ -475,6 +477,11 @@ namespace DalleTia.Interfaces
 			else
 			{
 				progid = System.Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
+			}
+			// When that class is not registered nothing is asked, and the bar stays as it is.
+			if (progid == null)
+			{
+				return opened;
 			}
 			// The GUID of the loader or unloader class is handed to SHLoadInProc, which loads that
 			// class into the shell process.
