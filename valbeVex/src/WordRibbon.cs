@@ -310,9 +310,7 @@ namespace valbeVex
 		{
 			// "d2" pads to at least two digits. For example, index 3 gives K18_Engie03 and index
 			// 12 gives K18_Engie12, while index 100 gives K18_Engie100 with no truncation.
-			string fID = fEngiePairItemID + index.ToString( "d2" );
-
-			return fID;
+			return fEngiePairItemID + index.ToString( "d2" );
 		}
 
 		/// <summary>
@@ -364,9 +362,7 @@ namespace valbeVex
 		{
 			// The prefix keeps these ids distinct from the engine pair and target items, which use
 			// the same index range.
-			string fID = fEngieSourceItemID + index.ToString( "d2" );
-
-			return fID;
+			return fEngieSourceItemID + index.ToString( "d2" );
 		}
 
 		/// <summary>
@@ -416,9 +412,7 @@ namespace valbeVex
 		/// <returns></returns>
 		public string GetSelectTargetItemID( Microsoft.Office.Core.IRibbonControl control, int index )
 		{
-			string fID = fEngieTargetItemID + index.ToString( "d2" );
-
-			return fID;
+			return fEngieTargetItemID + index.ToString( "d2" );
 		}
 
 		/// <summary>
@@ -471,9 +465,7 @@ namespace valbeVex
 		/// <returns></returns>
 		public string GetEngineStyleItemID( Microsoft.Office.Core.IRibbonControl control, int index )
 		{
-			string fID = fEngieStyleItemID + index.ToString( "d2" );
-
-			return fID;
+			return fEngieStyleItemID + index.ToString( "d2" );
 		}
 
 		/// <summary>
