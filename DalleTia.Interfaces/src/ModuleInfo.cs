@@ -433,9 +433,7 @@ namespace DalleTia.Interfaces
 				System.Type lv = System.Type.GetTypeFromProgID(kProgID_LVDictionary);
 				Object instanceLV = System.Activator.CreateInstance(lv);
 				// The Command call takes command 0 followed by the lookup text, in that order.
-				object[] arrayLVParams = new object[2];
-				arrayLVParams[0] = 0;
-				arrayLVParams[1] = strText;
+				object[] arrayLVParams = new object[] { 0, strText };
 				instanceLV.GetType().InvokeMember("Command", BindingFlags.InvokeMethod, null, instanceLV, arrayLVParams);
 				// The window handle comes back as an int and is widened to IntPtr for
 				// SetForegroundWindow.
@@ -469,23 +467,23 @@ namespace DalleTia.Interfaces
 			{
 				opened = false;
 			}
-			System.Type progid;
+			System.Type bandObjectType;
 			if (opened)
 			{
-				progid = System.Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
+				bandObjectType = System.Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectUnloader);
 			}
 			else
 			{
-				progid = System.Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
+				bandObjectType = System.Type.GetTypeFromProgID(kProgID_DesktopBand_BandObjectLoader);
 			}
 			// When that class is not registered nothing is asked, and the bar stays as it is.
-			if (progid == null)
+			if (bandObjectType == null)
 			{
 				return opened;
 			}
 			// The GUID of the loader or unloader class is handed to SHLoadInProc, which loads that
 			// class into the shell process.
-			SHLoadInProc(progid.GUID);
+			SHLoadInProc(bandObjectType.GUID);
 			// Returns true when the bar was asked to load and false when it was asked to unload.
 			return !opened;
 		}
@@ -593,13 +591,13 @@ namespace DalleTia.Interfaces
 			switch (type)
 			{
 				case SolviDex.LOOKUPMODETYPE.LOOKUPMODETYPE_ESYMBOL:
-					num = new int?(0);
+					num = 0;
 					break;
 				case SolviDex.LOOKUPMODETYPE.LOOKUPMODETYPE_KTERM:
-					num = new int?(1);
+					num = 1;
 					break;
 				case SolviDex.LOOKUPMODETYPE.LOOKUPMODETYPE_EWORD:
-					num = new int?(2);
+					num = 2;
 					break;
 			}
 			if (num.HasValue)
